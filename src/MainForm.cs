@@ -317,10 +317,6 @@ namespace VE_Map_Downloader
                 for (long y = p1.Y - padding; y <= (p2.Y + padding); y++)
                 {
                     GPoint p = new GPoint(x, y);
-                    if (p.IsEmpty)
-                    {
-                        continue;
-                    }
 
                     if (CacheTiles(zoom, p))
                     {
