@@ -86,13 +86,12 @@ namespace GMap.NET
                         Data = Reader.ReadBytes(Reader.ReadInt32());
                     }
                 }
-                if (Data != null) return Image.FromStream(new MemoryStream(Data));
-
-                Data = provider.GetTileImage(pos, zoom);
+                bool Cached = Data != null;
+                if (!Cached) Data = provider.GetTileImage(pos, zoom);
                 Image Tile = Image.FromStream(new MemoryStream(Data));
                 lock (CacheLock)
                 {
-                    if (Cache != null)
+                    if (!Cached && Cache != null)
                     {
                         Cache.Position = Cache.Length;
                         BinaryWriter Writer = new BinaryWriter(Cache);
