@@ -86,12 +86,13 @@ namespace GMap.NET
                         Data = Reader.ReadBytes(Reader.ReadInt32());
                     }
                 }
-                bool Cached = Data != null;
-                if (!Cached) Data = provider.GetTileImage(pos, zoom);
+                if (Data != null) return Image.FromStream(new MemoryStream(Data));
+
+                Data = provider.GetTileImage(pos, zoom);
                 Image Tile = Image.FromStream(new MemoryStream(Data));
                 lock (CacheLock)
                 {
-                    if (!Cached && Cache != null)
+                    if (Cache != null)
                     {
                         Cache.Position = Cache.Length;
                         BinaryWriter Writer = new BinaryWriter(Cache);

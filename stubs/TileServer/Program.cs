@@ -22,10 +22,10 @@ namespace TileServer
             {
                 HttpListenerContext Context = Listener.GetContext();
                 Match Tile = Regex.Match(Context.Request.Url.AbsolutePath, @"^/(\d{1,2})/(\d{1,10})/(\d{1,10})\.png$");
-                int Zoom = Tile.Success ? int.Parse(Tile.Groups[1].Value) : 31;
+                int Zoom = Tile.Success ? int.Parse(Tile.Groups[1].Value) : 0;
                 long X = Tile.Success ? long.Parse(Tile.Groups[2].Value) : 0;
                 long Y = Tile.Success ? long.Parse(Tile.Groups[3].Value) : 0;
-                if (Zoom > 30 || X >= 1L << Zoom || Y >= 1L << Zoom)
+                if (!Tile.Success || Zoom > 30 || X >= 1L << Zoom || Y >= 1L << Zoom)
                 {
                     Context.Response.StatusCode = 404;
                 }
