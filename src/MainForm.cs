@@ -146,9 +146,11 @@ namespace VE_Map_Downloader
 
                 // Count Tiles
                 TilesToDownload = 0;
+                TilesDownloaded = 0;
                 // All zoom levels are counted before any download starts, so the total is fixed
-                // before progress is shown. GetAreaTileCount adds to TilesToDownload itself, and
-                // its return value is not used here.
+                // before progress is shown; until then the status shows 0 of the tiles counted so
+                // far, not the last download's count. GetAreaTileCount adds to TilesToDownload
+                // itself, and its return value is not used here.
                 bool Cancelled = false;
                 for (int ZoomLevel = MinZoom; ZoomLevel <= MaxZoom; ZoomLevel++)
                 {
@@ -163,7 +165,6 @@ namespace VE_Map_Downloader
                 if (!Cancelled)
                 {
                     // Run Download
-                    TilesDownloaded = 0;
                     TilesFailed = 0;
                     DownloadStarted = DateTime.Now;
                     for (int ZoomLevel = MinZoom; ZoomLevel <= MaxZoom; ZoomLevel++)
@@ -400,9 +401,9 @@ namespace VE_Map_Downloader
         {
             if (DownloadButton.Text == "Download")
             {
-                // Without a selected area the click does nothing and the button text stays
-                // "Download".
-                if (SelectedArea != null)
+                // Without a selected area, or while a cancelled download is still finishing, the
+                // click does nothing and the button text stays "Download".
+                if (SelectedArea != null && !MapWorker.IsBusy)
                 {
                     Start((RectLatLng)SelectedArea, Map.MapProvider);
                     DownloadButton.Text = "Cancel Download";
@@ -499,17 +500,24 @@ namespace VE_Map_Downloader
                     string MapsPath = Map.CacheLocation + "TileDBv5\\en\\Map.gmdb";
 
                     // The cache location is cleared while Data.gmdb is renamed over any existing
-                    // Map.gmdb, then restored. The copy is made from Map.gmdb.
+                    // Map.gmdb, then restored even when the rename fails. The copy is made from
+                    // Map.gmdb.
                     Map.CacheLocation = null;
-                    if (File.Exists(MapsPath))
+                    try
                     {
-                        File.Delete(MapsPath);
+                        if (File.Exists(MapsPath))
+                        {
+                            File.Delete(MapsPath);
+                        }
+                        File.Move(DataPath, MapsPath);
                     }
-                    File.Move(DataPath, MapsPath);
-                    Map.CacheLocation = CachePath;
+                    finally
+                    {
+                        Map.CacheLocation = CachePath;
+                    }
 
                     // An existing target file is deleted before copying. Any exception in this
-                    // block is swallowed, and nothing is reported to the user.
+                    // block is shown in the save status.
                     if (File.Exists(dlg.FileName))
                     {
                         File.Delete(dlg.FileName);
@@ -519,8 +527,10 @@ namespace VE_Map_Downloader
                     OutPut.OnComplete += Copier_OnComplete;
                     OutPut.Copy();
                 }
-                catch
+                catch (Exception Error)
                 {
+                    SaveProgress.Value = 0;
+                    SaveStatusPercent.Text = "Save Failed: " + Error.Message;
                 }
             }
         }

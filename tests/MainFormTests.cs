@@ -52,6 +52,8 @@ namespace VE_Map_Downloader.Tests
 
         public void Dispose()
         {
+            // A test that fails during a download leaves no worker running into the next one.
+            Form.Stop();
             Form.Dispose();
         }
 
@@ -128,6 +130,14 @@ namespace VE_Map_Downloader.Tests
             Assert.NotNull(GetCachedTile(1, 0, 0));
             Assert.NotNull(GetCachedTile(2, 0, 1));
             Assert.NotNull(GetCachedTile(2, 1, 1));
+
+            // While the next download counts its tiles, none of this one's count as downloaded.
+            Get<TrackBar>("SetupMaxZoom").Value = 18;
+            ClickDownload();
+            WaitFor(() => Get<Label>("StatusTileNumber").Text.StartsWith("Downloading"));
+            Assert.StartsWith("Downloading 0 of", Get<Label>("StatusTileNumber").Text);
+            ClickDownload();
+            WaitForWorker();
         }
 
         [Fact]
@@ -154,18 +164,22 @@ namespace VE_Map_Downloader.Tests
             string Saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".gmdb");
             Get<TabControl>("TabPages").SelectedIndex = 3;
 
-            Process Dialog = Xdotool("search --sync --name 'Save Maps File' windowfocus --sync %1 key Escape", false);
-            Get<Button>("SaveMaps").PerformClick();
-            Dialog.WaitForExit();
+            SaveMaps("key Escape");
             Assert.False(File.Exists(MapsPath));
 
-            Dialog = Xdotool("search --sync --name 'Save Maps File' windowfocus --sync %1 type " + Saved + "; xdotool key Return", false);
-            Get<Button>("SaveMaps").PerformClick();
-            Dialog.WaitForExit();
+            SaveMaps("type " + Saved + "; xdotool key Return");
             Assert.NotEmpty(File.ReadAllBytes(Saved));
             Assert.Equal(File.ReadAllBytes(MapsPath), File.ReadAllBytes(Saved));
             Assert.Equal(100, Get<ProgressBar>("SaveProgress").Value);
             Assert.Equal("Save Complete", Get<Label>("SaveStatusPercent").Text);
+
+            // Without the cache file the save fails and says so, and the map keeps its cache.
+            File.Delete(Path.Combine(CacheFolder, "Data.gmdb"));
+            Saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".gmdb");
+            SaveMaps("type " + Saved + "; xdotool key Return");
+            Assert.False(File.Exists(Saved));
+            Assert.StartsWith("Save Failed: ", Get<Label>("SaveStatusPercent").Text);
+            Assert.NotNull(Get<GMapControl>("Map").CacheLocation);
         }
 
         #endregion
@@ -285,6 +299,17 @@ namespace VE_Map_Downloader.Tests
             Get<TrackBar>("SetupMinZoom").Value = MinZoom;
             ClickDownload();
             return WaitForWorker();
+        }
+
+        /// <summary>
+        /// Clicks Save Maps and answers its dialog with those xdotool commands. Finding and focusing
+        /// the dialog can fail while Mono creates or maps its windows, so that is tried again.
+        /// </summary>
+        void SaveMaps(string Commands)
+        {
+            Process Dialog = Process.Start(new ProcessStartInfo("sh", "-c \"until Window=$(xdotool search --sync --onlyvisible --limit 1 --name 'Save Maps File') && xdotool windowfocus --sync $Window; do sleep 0.2; done; xdotool " + Commands + "\"") { UseShellExecute = false });
+            Get<Button>("SaveMaps").PerformClick();
+            Dialog.WaitForExit();
         }
 
         /// <summary>The status once the worker has ended and the status timer has ticked.</summary>
