@@ -320,16 +320,12 @@ namespace VE_Map_Downloader.Tests
             return Get<Label>("StatusTileNumber").Text;
         }
 
-        /// <summary>Runs xdotool with those commands, and by default waits while the form handles them.</summary>
-        static Process Xdotool(string Commands, bool Wait = true)
+        /// <summary>Runs xdotool with those commands, and waits while the form handles them.</summary>
+        static void Xdotool(string Commands)
         {
             Process Xdotool = Process.Start(new ProcessStartInfo("sh", "-c \"xdotool " + Commands + "\"") { UseShellExecute = false });
-            if (Wait)
-            {
-                WaitFor(() => Xdotool.HasExited);
-                Pump(300);
-            }
-            return Xdotool;
+            WaitFor(() => Xdotool.HasExited);
+            Pump(300);
         }
 
         static void WaitFor(Func<bool> Done)
