@@ -303,13 +303,8 @@ namespace VE_Map_Downloader
 
         public Tuple<long, long> DownloadArea(RectLatLng rect, int zoom, int padding)
         {
-            Tuple<long, long> DoneFail = Tuple.Create<long, long>(0, 0);
-
             long countOk = 0;
-            long countTry = 0;
-
-            GPoint topLeftTop = MapProvider.Projection.FromLatLngToPixel(rect.LocationTopLeft, zoom);
-            GPoint rightBottomBottom = MapProvider.Projection.FromLatLngToPixel(rect.LocationRightBottom, zoom);
+            long countFailed = 0;
 
             GPoint p1 = MapProvider.Projection.FromPixelToTileXY(MapProvider.Projection.FromLatLngToPixel(rect.LocationTopLeft, zoom));
             GPoint p2 = MapProvider.Projection.FromPixelToTileXY(MapProvider.Projection.FromLatLngToPixel(rect.LocationRightBottom, zoom));
@@ -326,7 +321,7 @@ namespace VE_Map_Downloader
                     }
                     else
                     {
-                        countTry++;
+                        countFailed++;
                         TilesFailed++;
                     }
 
@@ -336,7 +331,7 @@ namespace VE_Map_Downloader
                 }
             }
 
-            return Tuple.Create<long, long>(countOk, countTry); ;
+            return Tuple.Create<long, long>(countOk, countFailed);
         }
 
         #endregion
