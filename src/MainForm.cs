@@ -75,9 +75,9 @@ namespace VE_Map_Downloader
         {
             if (TilesToDownload > 0)
             {
-                // Scaled by 10000 to match Progress.Maximum, so the bar moves in hundredths of a
-                // percent. For example, 250 of 1000 tiles gives 2500, shown as "25.00% Complete".
-                double Percentage = (((double)TilesDownloaded / (double)TilesToDownload) * 10000);
+                // Scaled to Progress.Maximum, 10000, so the bar moves in hundredths of a percent.
+                // For example, 250 of 1000 tiles gives 2500, shown as "25.00% Complete".
+                double Percentage = (double)TilesDownloaded / TilesToDownload * Progress.Maximum;
                 // Kept apart because the time estimate below divides by TilesDownloaded.
                 if (TilesDownloaded == 0)
                 {
@@ -93,20 +93,20 @@ namespace VE_Map_Downloader
                     // Average milliseconds per successful tile, times the tiles neither downloaded
                     // nor failed. For example, 40 s for 200 tiles is 200 ms each, and 800 left
                     // gives 160 000 ms, shown as 0 hours 2 minutes 40 seconds.
-                    var EstimatedCompletion = (ElapsedTime.TotalMilliseconds / TilesDownloaded);
-                    ElapsedTime = TimeSpan.FromMilliseconds(EstimatedCompletion * (TilesToDownload - TilesDownloaded - TilesFailed));
+                    var MillisecondsPerTile = ElapsedTime.TotalMilliseconds / TilesDownloaded;
+                    var RemainingTime = TimeSpan.FromMilliseconds(MillisecondsPerTile * (TilesToDownload - TilesDownloaded - TilesFailed));
                     Progress.Value = (int)Percentage;
                     StatusTileNumber.Text = "Downloading " + TilesDownloaded.ToString("N0") + " of " + TilesToDownload.ToString("N0") + " Map Tiles.";
                     // Whole hours come from TotalHours, so a wait longer than a day keeps counting
                     // hours instead of wrapping.
-                    StatusTime.Text = string.Format("(Approximately {0:D1} hours {1:D1} minutes {2:D1} seconds remaining)", (int)ElapsedTime.TotalHours, ElapsedTime.Minutes, ElapsedTime.Seconds);
+                    StatusTime.Text = string.Format("(Approximately {0:D1} hours {1:D1} minutes {2:D1} seconds remaining)", (int)RemainingTime.TotalHours, RemainingTime.Minutes, RemainingTime.Seconds);
                     StatusPercent.Text = (Percentage / 100).ToString("N2") + "% Complete";
                     Update();
                 }
             }
             else if (TilesDownloaded > 0)
             {
-                Progress.Value = 10000;
+                Progress.Value = Progress.Maximum;
                 StatusTileNumber.Text = "Download Complete";
                 StatusTime.Text = "";
                 StatusPercent.Text = "100% Complete";
