@@ -441,7 +441,7 @@ namespace VE_Map_Downloader
             if (e.Button.Equals(MouseButtons.Right))
             {
                 // A right click zooms out one level, and a double-click zooms in on the cursor.
-                Map.Zoom += -1;
+                Map.Zoom -= 1;
             }
         }
 
@@ -449,8 +449,7 @@ namespace VE_Map_Downloader
         {
             // The cursor is converted to map coordinates before zooming, so the point under it
             // becomes the new centre.
-            PointLatLng Position = Map.FromLocalToLatLng(Map.PointToClient(Cursor.Position).X, Map.PointToClient(Cursor.Position).Y);
-            Map.Position = Position;
+            Map.Position = Map.FromLocalToLatLng(Map.PointToClient(Cursor.Position).X, Map.PointToClient(Cursor.Position).Y);
             Map.Zoom += 1;
         }
 
@@ -459,8 +458,7 @@ namespace VE_Map_Downloader
             // The centre is taken in the parent's coordinates, because Left/Right/Top/Bottom are
             // relative to the parent, and then converted to screen coordinates.
             var point = new System.Drawing.Point((TargetControl.Left + TargetControl.Right) / 2, (TargetControl.Top + TargetControl.Bottom) / 2);
-            var point2 = TargetControl.Parent.PointToScreen(point);
-            Cursor.Position = point2;
+            Cursor.Position = TargetControl.Parent.PointToScreen(point);
         }
         #endregion
 
