@@ -515,10 +515,10 @@ namespace VE_Map_Downloader
                     {
                         File.Delete(dlg.FileName);
                     }
-                    CustomFileCopier OutPut = new CustomFileCopier(MapsPath, dlg.FileName);
-                    OutPut.OnProgressChanged += Copier_OnProgressChanged;
-                    OutPut.OnComplete += Copier_OnComplete;
-                    OutPut.Copy();
+                    CustomFileCopier Copier = new CustomFileCopier(MapsPath, dlg.FileName);
+                    Copier.OnProgressChanged += Copier_OnProgressChanged;
+                    Copier.OnComplete += Copier_OnComplete;
+                    Copier.Copy();
                 }
                 catch (Exception Error)
                 {
@@ -530,14 +530,14 @@ namespace VE_Map_Downloader
 
         void Copier_OnComplete()
         {
-            SaveProgress.Value = 100;
+            SaveProgress.Value = SaveProgress.Maximum;
             SaveStatusPercent.Text = "Save Complete";
         }
 
         void Copier_OnProgressChanged(double Percentage, ref bool Cancel)
         {
-            // Percentage is truncated to a whole number. Copier_OnComplete sets the bar to 100 at
-            // the end.
+            // Percentage is truncated to a whole number. Copier_OnComplete fills the bar at the
+            // end.
             SaveProgress.Value = (int)Percentage;
             SaveStatusPercent.Text = ((int)Percentage).ToString() + "% Complete";
         }
