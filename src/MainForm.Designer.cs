@@ -56,12 +56,12 @@ namespace VE_Map_Downloader
             this.Save = new MetroFramework.Controls.MetroTabPage();
             this.SaveLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.SaveStatusPercent = new MetroFramework.Controls.MetroLabel();
-            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.SaveProgressLayout = new System.Windows.Forms.TableLayoutPanel();
             this.SaveProgress = new MetroFramework.Controls.MetroProgressBar();
             this.SaveButtonLayout = new System.Windows.Forms.TableLayoutPanel();
             this.SaveMaps = new MetroFramework.Controls.MetroButton();
-            this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
-            this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
+            this.SaveSpacer = new MetroFramework.Controls.MetroLabel();
+            this.SaveHelp = new MetroFramework.Controls.MetroLabel();
             this.TabPages.SuspendLayout();
             this.Setup.SuspendLayout();
             this.SetupLayout.SuspendLayout();
@@ -72,7 +72,7 @@ namespace VE_Map_Downloader
             this.ProgressLayout.SuspendLayout();
             this.Save.SuspendLayout();
             this.SaveLayoutPanel.SuspendLayout();
-            this.tableLayoutPanel1.SuspendLayout();
+            this.SaveProgressLayout.SuspendLayout();
             this.SaveButtonLayout.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -397,10 +397,10 @@ namespace VE_Map_Downloader
             this.SaveLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.SaveLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.SaveLayoutPanel.Controls.Add(this.SaveStatusPercent, 0, 2);
-            this.SaveLayoutPanel.Controls.Add(this.tableLayoutPanel1, 0, 3);
+            this.SaveLayoutPanel.Controls.Add(this.SaveProgressLayout, 0, 3);
             this.SaveLayoutPanel.Controls.Add(this.SaveButtonLayout, 0, 4);
-            this.SaveLayoutPanel.Controls.Add(this.metroLabel1, 0, 1);
-            this.SaveLayoutPanel.Controls.Add(this.metroLabel2, 0, 0);
+            this.SaveLayoutPanel.Controls.Add(this.SaveSpacer, 0, 1);
+            this.SaveLayoutPanel.Controls.Add(this.SaveHelp, 0, 0);
             this.SaveLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SaveLayoutPanel.Location = new System.Drawing.Point(3, 3);
             this.SaveLayoutPanel.Name = "SaveLayoutPanel";
@@ -425,20 +425,20 @@ namespace VE_Map_Downloader
             this.SaveStatusPercent.TabIndex = 11;
             this.SaveStatusPercent.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             // 
-            // tableLayoutPanel1
+            // SaveProgressLayout
             // 
-            this.tableLayoutPanel1.ColumnCount = 1;
-            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel1.Controls.Add(this.SaveProgress, 0, 1);
-            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 207);
-            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.RowCount = 3;
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel1.Size = new System.Drawing.Size(691, 62);
-            this.tableLayoutPanel1.TabIndex = 10;
+            this.SaveProgressLayout.ColumnCount = 1;
+            this.SaveProgressLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.SaveProgressLayout.Controls.Add(this.SaveProgress, 0, 1);
+            this.SaveProgressLayout.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.SaveProgressLayout.Location = new System.Drawing.Point(3, 207);
+            this.SaveProgressLayout.Name = "SaveProgressLayout";
+            this.SaveProgressLayout.RowCount = 3;
+            this.SaveProgressLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.SaveProgressLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.SaveProgressLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.SaveProgressLayout.Size = new System.Drawing.Size(691, 62);
+            this.SaveProgressLayout.TabIndex = 10;
             // 
             // SaveProgress
             // 
@@ -477,28 +477,28 @@ namespace VE_Map_Downloader
             this.SaveMaps.UseSelectable = true;
             this.SaveMaps.Click += new System.EventHandler(this.SaveMaps_Click);
             // 
-            // metroLabel1
+            // SaveSpacer
             // 
-            this.metroLabel1.AutoSize = true;
-            this.metroLabel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.metroLabel1.FontSize = MetroFramework.MetroLabelSize.Tall;
-            this.metroLabel1.Location = new System.Drawing.Point(3, 68);
-            this.metroLabel1.Name = "metroLabel1";
-            this.metroLabel1.Size = new System.Drawing.Size(691, 68);
-            this.metroLabel1.TabIndex = 3;
-            this.metroLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.SaveSpacer.AutoSize = true;
+            this.SaveSpacer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.SaveSpacer.FontSize = MetroFramework.MetroLabelSize.Tall;
+            this.SaveSpacer.Location = new System.Drawing.Point(3, 68);
+            this.SaveSpacer.Name = "SaveSpacer";
+            this.SaveSpacer.Size = new System.Drawing.Size(691, 68);
+            this.SaveSpacer.TabIndex = 3;
+            this.SaveSpacer.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // metroLabel2
+            // SaveHelp
             // 
-            this.metroLabel2.AutoSize = true;
-            this.metroLabel2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.metroLabel2.FontSize = MetroFramework.MetroLabelSize.Tall;
-            this.metroLabel2.Location = new System.Drawing.Point(3, 0);
-            this.metroLabel2.Name = "metroLabel2";
-            this.metroLabel2.Size = new System.Drawing.Size(691, 68);
-            this.metroLabel2.TabIndex = 2;
-            this.metroLabel2.Text = "Click \'Save Maps\' to select a file path.";
-            this.metroLabel2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.SaveHelp.AutoSize = true;
+            this.SaveHelp.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.SaveHelp.FontSize = MetroFramework.MetroLabelSize.Tall;
+            this.SaveHelp.Location = new System.Drawing.Point(3, 0);
+            this.SaveHelp.Name = "SaveHelp";
+            this.SaveHelp.Size = new System.Drawing.Size(691, 68);
+            this.SaveHelp.TabIndex = 2;
+            this.SaveHelp.Text = "Click \'Save Maps\' to select a file path.";
+            this.SaveHelp.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             // 
             // MainForm
             // 
@@ -525,7 +525,7 @@ namespace VE_Map_Downloader
             this.Save.ResumeLayout(false);
             this.SaveLayoutPanel.ResumeLayout(false);
             this.SaveLayoutPanel.PerformLayout();
-            this.tableLayoutPanel1.ResumeLayout(false);
+            this.SaveProgressLayout.ResumeLayout(false);
             this.SaveButtonLayout.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -550,8 +550,8 @@ namespace VE_Map_Downloader
         private MetroFramework.Controls.MetroCheckBox CombineMaps;
         private MetroFramework.Controls.MetroLabel MapHelp;
         private System.Windows.Forms.TableLayoutPanel SaveLayoutPanel;
-        private MetroFramework.Controls.MetroLabel metroLabel1;
-        private MetroFramework.Controls.MetroLabel metroLabel2;
+        private MetroFramework.Controls.MetroLabel SaveSpacer;
+        private MetroFramework.Controls.MetroLabel SaveHelp;
         private System.Windows.Forms.TableLayoutPanel SaveButtonLayout;
         private MetroFramework.Controls.MetroButton SaveMaps;
         private System.Windows.Forms.TableLayoutPanel DownloadLayoutPanel;
@@ -559,7 +559,7 @@ namespace VE_Map_Downloader
         private MetroFramework.Controls.MetroButton DownloadButton;
         private System.Windows.Forms.TableLayoutPanel ProgressLayout;
         private MetroFramework.Controls.MetroProgressBar Progress;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel SaveProgressLayout;
         private MetroFramework.Controls.MetroProgressBar SaveProgress;
         private MetroFramework.Controls.MetroLabel SaveStatusPercent;
     }
