@@ -57,7 +57,7 @@ namespace VE_Map_Downloader.Tests
             Form.Dispose();
         }
 
-        #region Jobs
+        #region Workflow
 
         [Fact]
         public void Start_ShowsTitleIconAndFourTabs()
@@ -184,7 +184,7 @@ namespace VE_Map_Downloader.Tests
 
         #endregion
 
-        #region Rules
+        #region Details
 
         [Fact]
         public void GetAreaTileCount_IncludesCornerTilesAndPadding()
